@@ -40,9 +40,8 @@ namespace Title_Localiser
             {
                 string line = sr.ReadLine();
                 sw.Write(line);
-                // Drops the first two characters; a line shorter than two characters throws here
-                // and ends the run.
-                line = line.Substring(2);
+                // Drops the first two characters; a line shorter than that gives an empty title.
+                line = Microsoft.VisualBasic.Strings.Mid(line, 3);
                 string new_line = "";
                 foreach (char c in line)
                 {
@@ -61,6 +60,7 @@ namespace Title_Localiser
                 sw.WriteLine(";" + System.Globalization.CultureInfo.CurrentCulture.TextInfo.ToTitleCase(line) + ";;;;;;;;;;;;x");
             }
             sw.Close();
+            sr.Close();
             Microsoft.VisualBasic.Interaction.MsgBox("Done localising.", Microsoft.VisualBasic.MsgBoxStyle.OkOnly);
         }
     }
