@@ -45,11 +45,11 @@ namespace Title_Localiser
                 string new_line = "";
                 foreach (char c in line)
                 {
-                    if (Microsoft.VisualBasic.CompilerServices.Operators.CompareString(Microsoft.VisualBasic.CompilerServices.Conversions.ToString(c), "_", false) == 0)
+                    if (c == '_')
                         new_line += " ";
                     else
                     {
-                        new_line += Microsoft.VisualBasic.CompilerServices.Conversions.ToString(c);
+                        new_line += c;
                     }
                 }
 
